@@ -1,0 +1,10 @@
+namespace rensanor.Models
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class HelpClasses
+    {
+       
+    }
+}
