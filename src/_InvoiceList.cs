@@ -98,9 +98,6 @@ namespace rensanor
                         InvoicesView inView = dataSource.FirstOrDefault<InvoicesView>(it => it.Id == num);
                         string str2 = Helper.GetMonthDayFolder(4) + Helper.TryDateNull(inView.InDate).Value.Year.ToString() + "_" + Helper.TryDateNull(inView.InDate).Value.Month.ToString();
                         Invoices invoices = this.inList.FirstOrDefault<Invoices>(it => it.Id == num);
-                        this.inList = (from it in this.inList
-                                       where it.InDate.Year == Helper.TryDateNull(inView.InDate).Value.Year && it.InDate.Month == Helper.TryDateNull(inView.InDate).Value.Month
-                                       select it).ToList<Invoices>();
                         Invoices item = (Invoices)invoices.Clone();
                         item.InDate = DateTime.Now;
                         Invoices local2 = item;
@@ -222,11 +219,7 @@ namespace rensanor
                         InvoicesView inView = dataSource.FirstOrDefault<InvoicesView>(it => it.Id == num);
                         string str2 = Helper.GetMonthDayFolder(4) + Helper.TryDateNull(inView.InDate).Value.Year.ToString() + "_" + Helper.TryDateNull(inView.InDate).Value.Month.ToString();
                         Invoices invoices = this.inList.FirstOrDefault<Invoices>(it => it.Id == num);
-                        this.inList = (from it in this.inList
-                                       where it.InDate.Year == Helper.TryDateNull(inView.InDate).Value.Year && it.InDate.Month == Helper.TryDateNull(inView.InDate).Value.Month
-                                       select it).ToList<Invoices>();
                         Invoices item = (Invoices)invoices.Clone();
-                        item.Id = company.inid;
                         item.InDate = DateTime.Now;
                         Invoices local2 = item;
                         DateTime? inTermin = item.InTermin;
@@ -257,6 +250,7 @@ namespace rensanor
                             company.ISfNumber++;
                         }
                         company.inid++;
+                        item.Id = company.inid;
                         string path = Helper.GetMonthDayFolder(4) + DateTime.Now.Year.ToString() + "_" + DateTime.Now.Month.ToString();
                         List<Invoices> file = SaveGetFiles.GetFile<Invoices>(path);
                         file.Add(item);
@@ -378,18 +372,18 @@ namespace rensanor
                         InvoicesView inView = dataSource.FirstOrDefault<InvoicesView>(it => it.Id == num);
                         string path = Helper.GetMonthDayFolder(4) + Helper.TryDateNull(inView.InDate).Value.Year.ToString() + "_" + Helper.TryDateNull(inView.InDate).Value.Month.ToString();
                         Invoices invoices = this.inList.FirstOrDefault<Invoices>(it => it.Id == num);
-                        // The month file is rewritten from this list, so it must first be narrowed
-                        // to the selected invoice's month. Otherwise invoices from other loaded
-                        // months would be saved into this month's file.
-                        this.inList = (from it in this.inList
+                        // The month file is rewritten from the loaded invoices narrowed to the
+                        // selected invoice's month. Otherwise invoices from other loaded months
+                        // would be saved into this month's file.
+                        this.inList.Remove(invoices);
+                        List<Invoices> month = (from it in this.inList
                                        where it.InDate.Year == Helper.TryDateNull(inView.InDate).Value.Year && it.InDate.Month == Helper.TryDateNull(inView.InDate).Value.Month
                                        select it).ToList<Invoices>();
-                        this.inList.Remove(invoices);
                         if (File.Exists(path))
                         {
                             File.Delete(path);
                         }
-                        SaveGetFiles.SaveFile<Invoices>(this.inList, path);
+                        SaveGetFiles.SaveFile<Invoices>(month, path);
                     }
                     this.fillInvoices();
                 }
@@ -427,7 +421,7 @@ namespace rensanor
                 for (int i = 1; i <= num; i++)
                 {
                     string fileName = dateTime.Year.ToString() + "_" + dateTime.Month.ToString();
-                    string path = Directory.EnumerateFiles(directoryName, "*.*").FirstOrDefault<string>(it => it.Contains(fileName));
+                    string path = Directory.EnumerateFiles(directoryName, "*.*").FirstOrDefault<string>(it => Path.GetFileName(it) == fileName);
                     dateTime = dateTime.AddMonths(1);
                     this.inList.AddRange(SaveGetFiles.GetFile<Invoices>(path));
                 }
@@ -675,6 +669,7 @@ namespace rensanor
             style4.SelectionForeColor = Color.White;
             style4.WrapMode = DataGridViewTriState.True;
             this.gwInvoices.RowHeadersDefaultCellStyle = style4;
+            this.gwInvoices.RowTemplate.Height = 30;
             this.gwInvoices.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.gwInvoices.Size = new Size(0x327, 0x27e);
             this.gwInvoices.TabIndex = 0x12;
@@ -894,17 +889,17 @@ namespace rensanor
                 Label label = (Label)controlArray[0];
                 if (msg.messageTipe == MessageTipe.Success)
                 {
-                    label.ForeColor = Color.FromArgb(0, Color.Green);
+                    label.ForeColor = Color.FromArgb(0xff, Color.Green);
                     label.Text = msg.MsgText;
                 }
                 else if (msg.messageTipe == MessageTipe.Info)
                 {
-                    label.ForeColor = Color.FromArgb(0, Color.Blue);
+                    label.ForeColor = Color.FromArgb(0xff, Color.Blue);
                     label.Text = msg.MsgText;
                 }
                 else
                 {
-                    label.ForeColor = Color.FromArgb(0, Color.Red);
+                    label.ForeColor = Color.FromArgb(0xff, Color.Red);
                     label.Text = msg.MsgText;
                 }
                 // The message is cleared by timer1_Tick after 3000 ms.

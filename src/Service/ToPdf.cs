@@ -6,7 +6,6 @@ using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
 using iText.Layout.Properties;
-using rensanor.Helpers;
 using rensanor.Models;
 using System.Collections.Generic;
 using System.Linq;
