@@ -191,15 +191,16 @@ namespace rensanor.Service
         }
 
         /// <summary>
-        /// The cents always come from the invariant two-decimal form, so 12.5 gives "... Eur 50
-        /// ct". The words for the whole part come from NumWordsWrapper.
+        /// The whole part and the cents both come from the invariant two-decimal form, so 12.5
+        /// gives "dvylika Eur 50 ct" in any culture. The words for the whole part come from
+        /// NumWordsWrapper.
         /// </summary>
         public static string doubleToWord(double n)
         {
             NumberFormatInfo invariantInfo = CultureInfo.InvariantCulture.NumberFormat;
             string[] split = n.ToString("0.00", invariantInfo).Split('.');
             string cents = " " + split[1] + " ct";
-            return NumWordsWrapper(n) + " Eur" + cents;
+            return NumWordsWrapper(double.Parse(split[0], invariantInfo)) + " Eur" + cents;
         }
 
         /// <summary>
@@ -360,10 +361,10 @@ namespace rensanor.Service
             //break thousands:
             if (n >= 1000)
             {
-                // The thousands word follows the count: 1 takes tūkstantis, 2 to 9 take
-                // tūkstančiai, and 10 or more take tūkstančių. For example, 12000 gives "dvylika
-                // tūkstančių".
-                if (((int)n / 1000) > 9)
+                // The thousands word follows the last digits of the count: 10 to 19 and a last digit
+                // 0 take tūkstančių, a last digit 1 takes tūkstantis, 2 to 9 take tūkstančiai. For
+                // example, 12000 gives "dvylika tūkstančių", 22000 "dvidešimt du tūkstančiai".
+                if (((int)n / 1000) % 10 == 0 || ((int)n / 1000) % 100 / 10 == 1)
                 {
                     if (n % 1000 > 0)
                     {
@@ -374,7 +375,7 @@ namespace rensanor.Service
                         words += (NumWords(Math.Floor(n / 1000)) + " tūkstančių");
                     }
                 }
-                else if(((int)n / 1000) > 1 && ((int)n / 1000) <= 9)
+                else if(((int)n / 1000) % 10 > 1)
                 {
                     if (n % 1000 > 0)
                     {
@@ -422,7 +423,7 @@ namespace rensanor.Service
                 //break tens:
                 if ((int)n / 10 > 1)
                 {
-                    if (words != "")
+                    if (words != "" && !words.EndsWith(" "))
                     {
                         words += " ";
                     }
@@ -435,7 +436,7 @@ namespace rensanor.Service
                 if (n < 20 && n > 0)
                 {
                     // After a tens word, the ones branch adds its own leading space instead.
-                    if (words != "" && tens == false)
+                    if (words != "" && tens == false && !words.EndsWith(" "))
                     {
                         words += " ";
                     }

@@ -22,9 +22,9 @@ namespace rensanor.Service
             {
                 JavaScriptSerializer jSerializer = new JavaScriptSerializer();
                 string jser = jSerializer.Serialize(list);
-                // File.AppendText creates the file if it does not exist, and writes after any text
+                // File.CreateText creates the file if it does not exist, and replaces any text
                 // already in it.
-                using (StreamWriter txtWriter = File.AppendText(path))
+                using (StreamWriter txtWriter = File.CreateText(path))
                 {
                     FileWrite(jser, txtWriter);
                 }
@@ -47,7 +47,7 @@ namespace rensanor.Service
             {
                 JavaScriptSerializer jSerializer = new JavaScriptSerializer();
                 string jser = jSerializer.Serialize(obj);
-                using (StreamWriter txtWriter = File.AppendText(path))
+                using (StreamWriter txtWriter = File.CreateText(path))
                 {
                     FileWrite(jser, txtWriter);
                 }

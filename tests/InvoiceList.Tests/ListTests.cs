@@ -185,6 +185,20 @@ namespace InvoiceList.Tests
         }
 
         [Fact]
+        public void SavingAgainToOneFileReplacesWhatItHeld()
+        {
+            using (new WorkFolder())
+            {
+                WorkFolder.SaveMonth(Today, WorkFolder.Invoice(1, 1, "SF", 1, Today, "UAB Alfa", "111"));
+                WorkFolder.SaveMonth(Today, WorkFolder.Invoice(2, 1, "SF", 2, Today, "UAB Beta", "222"));
+                Assert.Equal(new[] { 2 }, SaveGetFiles.GetFile<Invoices>(WorkFolder.MonthFile(Today)).Select(i => i.Id));
+                WorkFolder.SaveCompany(WorkFolder.Seller());
+                WorkFolder.SaveCompany(new Company { inid = 7 });
+                Assert.Equal(7, SaveGetFiles.GetFileobj<Company>(WorkFolder.CompanyFile).inid);
+            }
+        }
+
+        [Fact]
         public void EveryJobWithNoRowSelectedShowsItsAlertInTheHeader()
         {
             using (new WorkFolder())

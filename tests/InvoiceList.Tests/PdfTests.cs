@@ -79,7 +79,13 @@ namespace InvoiceList.Tests
             Assert.Equal("du tūkstančiai penki šimtai keturiasdešimt penki Eur 00 ct", Helper.doubleToWord(2545));
             Assert.Equal("dvylika tūkstančių Eur 00 ct", Helper.doubleToWord(12000));
             Assert.Equal("vienas šimtas dvidešimt vienas Eur 00 ct", Helper.doubleToWord(121));
-            Assert.EndsWith("Eur 50 ct", Helper.doubleToWord(121.5));
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            foreach (string name in new[] { "lt-LT", "" })
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                Assert.Equal("vienas šimtas dvidešimt vienas Eur 50 ct", Helper.doubleToWord(121.5));
+            }
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Assert.Equal("121,50", Helper.doubleToPrice(121.5));
             Assert.Equal("2545,00", Helper.doubleToPrice(2545));
             Assert.Equal("0,05", Helper.doubleToPrice(0.05));
