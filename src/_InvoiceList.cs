@@ -291,7 +291,8 @@ namespace rensanor
             }
             else
             {
-                SaveFileDialog dialog = new SaveFileDialog();
+                // RestoreDirectory keeps the working folder current when the user saves elsewhere.
+                SaveFileDialog dialog = new SaveFileDialog { RestoreDirectory = true };
                 foreach (DataGridViewRow row in this.gwInvoices.SelectedRows)
                 {
                     int num = (int)row.Cells[0].Value;
@@ -727,6 +728,7 @@ namespace rensanor
             this.SumAndVat.Name = "SumAndVat";
             this.SumAndVat.ReadOnly = true;
             this.SumAndVat.Width = 80;
+            this.timer1.Tick += new EventHandler(this.timer1_Tick);
             this.tableLayoutPanel1.ColumnCount = 8;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
@@ -905,7 +907,6 @@ namespace rensanor
                 // The message is cleared by timer1_Tick after 3000 ms.
                 this.timer1.Interval = 0xbb8;
                 this.timer1.Enabled = true;
-                this.timer1.Tick += new EventHandler(this.timer1_Tick);
             }
         }
 

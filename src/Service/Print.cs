@@ -1045,15 +1045,17 @@ namespace rensanor.Service
             tr1.Cells[0].ColumnSpan = 20;
             tr1.Cells[0].FontWeight = FontWeights.Bold;
             tr1.FontSize = 11;
-            // This row has three cells, with spans of 20, 9 and 4, so its values sit one span to
-            // the left of the four-cell rows around it.
+            // Four cells, spanning 20, 10, 9 and 4 like the rows around it, so the sum falls under
+            // "Nuo sumos" and the VAT amount under "PVM suma".
+            tr1.Cells.Add(new TableCell(new Paragraph(new Run(""))));
+            tr1.Cells[1].ColumnSpan = 10;
             tr1.Cells.Add(new TableCell(new Paragraph(new Run(Helper.doubleToPrice(Helper.TryDouble(inv.Sum.ToString()))))));
-            tr1.Cells[1].ColumnSpan = 9;
-            tr1.Cells[1].FontWeight = FontWeights.Bold;
+            tr1.Cells[2].ColumnSpan = 9;
+            tr1.Cells[2].FontWeight = FontWeights.Bold;
             tr1.FontSize = 11;
             tr1.Cells.Add(new TableCell(new Paragraph(new Run(Helper.doubleToPrice(Helper.TryDouble(inv.Vat.ToString()))))));
-            tr1.Cells[2].ColumnSpan = 4;
-            tr1.Cells[2].FontWeight = FontWeights.Bold;
+            tr1.Cells[3].ColumnSpan = 4;
+            tr1.Cells[3].FontWeight = FontWeights.Bold;
             tr1.FontSize = 11;
 
 

@@ -112,6 +112,7 @@ namespace rensanor.Service
                 // catch below then turns that into an Alert.
                 SaveFileDialog dlg = new SaveFileDialog
                 {
+                    RestoreDirectory = true,
                     FileName = "centas_"+inv.FirstOrDefault().company.Name.Replace("\"", "_")+"_" + StartDate.ToString("yyyy_MM_dd") + "_" + EndDate.ToString("yyyy_MM_dd"),
                     DefaultExt = ".xml",
                     Filter = "Text documents (.xml)|*.xml"
@@ -255,17 +256,18 @@ namespace rensanor.Service
                         doctotal.AppendChild(xmlDoc.CreateElement("TaxableValue")).InnerText = Math.Round(invoice.Sum, 2).ToString().Replace(",", ".").Trim();
                         doctotal.AppendChild(xmlDoc.CreateElement("TaxCode")).InnerText = "PVM1";
                         doctotal.AppendChild(xmlDoc.CreateElement("TaxPercentage")).InnerText = "21";
-                        // Every exported invoice must have a non-null Vat. .Value throws
-                        // otherwise, and nothing in this method catches it.
-                        doctotal.AppendChild(xmlDoc.CreateElement("Amount")).InnerText = Math.Round(invoice.Vat.Value,2).ToString().Replace(",", ".").Trim(); 
+                        // An invoice without a Vat value is reported with a VAT amount of 0.
+                        doctotal.AppendChild(xmlDoc.CreateElement("Amount")).InnerText = Math.Round(invoice.Vat.GetValueOrDefault(),2).ToString().Replace(",", ".").Trim(); 
                         doctotal.AppendChild(xmlDoc.CreateElement("VATPointDate2")).InnerText = invoice.InDate.ToString("yyyy-MM-dd");
                     }
                 }
 
                 // The dialog is the WPF one, so ShowDialog returns bool?. Only an explicit true
-                // saves the file.
+                // saves the file. RestoreDirectory keeps the working folder current, so the schema
+                // path below still resolves after the user saves to another folder.
                 Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog
                 {
+                    RestoreDirectory = true,
                     FileName = "isaf_"+inv.FirstOrDefault().company.Name.Replace("\"", "_") + "_" + sstart + "_" + send,
                     DefaultExt = ".xml",
                     Filter = "Text documents (.xml)|*.xml"
@@ -280,17 +282,21 @@ namespace rensanor.Service
                     // executable's location.
                     string file_schema = Environment.CurrentDirectory + @"\Shemas\isaf_1.2.xsd";
                     XmlReaderSettings settings = new XmlReaderSettings();
-                    settings.Schemas.Add(@"http://www.vmi.lt/cms/imas/isaf", file_schema);
-                    settings.ValidationType = ValidationType.Schema;
-                    settings.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler(booksSettingsValidationEventHandler);
                     // Reading to the end triggers validation. Because a handler is attached,
-                    // schema errors go to the handler instead of throwing. The catch only sees
-                    // failures such as a missing schema or unreadable XML.
-                    XmlReader reader = XmlReader.Create(path, settings);
-
+                    // schema errors go to the handler instead of throwing; it logs them and turns
+                    // validationResult into an Alert. The catch sees failures such as a missing
+                    // schema or unreadable XML.
+                    validationResult = result;
                     try
                     {
-                        while (reader.Read()) { }
+                        settings.Schemas.Add(@"http://www.vmi.lt/cms/imas/isaf", file_schema);
+                        settings.ValidationType = ValidationType.Schema;
+                        settings.ValidationEventHandler += new System.Xml.Schema.ValidationEventHandler(booksSettingsValidationEventHandler);
+                        using (XmlReader reader = XmlReader.Create(path, settings))
+                        {
+                            while (reader.Read()) { }
+                        }
+                        result = validationResult;
                     }
                     catch (Exception ex)
                     {
@@ -306,13 +312,14 @@ namespace rensanor.Service
             return result;
         }
 
+        private static InfoMsg validationResult;
+
         /// <summary>
-        /// Only logs. It does not change the result returned by CreateIsaf, so a file with schema
-        /// errors still reports no Alert.
+        /// Logs each warning and error. An error also makes validationResult, which CreateIsaf
+        /// returns, an Alert, so a file with schema errors is not reported as done.
         /// </summary>
         private static void booksSettingsValidationEventHandler(object sender, ValidationEventArgs e)
         {
-            InfoMsg result = new InfoMsg();
             if (e.Severity == XmlSeverityType.Warning)
             {
                 Logging.LogWrite("WARNING: isaf " + e.Message.ToString());
@@ -320,6 +327,11 @@ namespace rensanor.Service
             else if (e.Severity == XmlSeverityType.Error)
             {
                 Logging.LogWrite("ERROR" + e.Message.ToString());
+                validationResult = new InfoMsg
+                {
+                    messageTipe = MessageTipe.Alert,
+                    MsgText = "Formuojant isaf įvyko klaida, detaliai galite pasižiūrėti log faile" + Helper.GetMonthDayFolder((int)Klasif.folderVariant.Log)
+                };
             }
         }
     }
